@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class LevelFinishPenel : MonoBehaviour {
+
+    public void startNextLevel() {
+        BattleLogic.Instance.nextLevel();
+
+        this.gameObject.SetActive(false);
+    }
+
+    public void openShopUI() {
+        UIMng.Instance.openShopUIPanel();
+    }
+}

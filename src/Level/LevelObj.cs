@@ -1,0 +1,15 @@
+using UnityEngine;
+public class LevelObj : MonoBehaviour
+{
+    public LevelObj() { }
+    void Start()
+    {
+
+    }
+
+
+    void Update()
+    {
+
+    }
+}
