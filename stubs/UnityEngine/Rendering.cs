@@ -32,10 +32,32 @@ namespace UnityEngine
         public Color color = Color.white;
     }
 
+    public class MissingReferenceException : System.Exception
+    {
+        public MissingReferenceException(string message) : base(message)
+        {
+        }
+    }
+
     public class TextMesh : Component
     {
-        public string text = "";
+        [SerializeField]
+        string m_text = "";
         public int fontSize;
+
+        // like every engine member, it cannot be used once its object is destroyed
+        public string text
+        {
+            get { return m_text; }
+            set
+            {
+                if (m_destroyed)
+                {
+                    throw new MissingReferenceException("The object of type 'TextMesh' has been destroyed but you are still trying to access it.");
+                }
+                m_text = value;
+            }
+        }
     }
 
     public struct AnimatorStateInfo

@@ -36,6 +36,7 @@ public class ShopItemGoods : MonoBehaviour {
         setSelectState(isUsed);
 
 
+        m_chooseBtn.onClick.RemoveAllListeners();
         m_chooseBtn.onClick.AddListener(() => {
             toggleValue();
         });

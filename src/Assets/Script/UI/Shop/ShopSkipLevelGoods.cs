@@ -38,6 +38,7 @@ public class ShopSkipLevelGoods : MonoBehaviour
         m_coinCostText.text = m_costValue.ToString();
 
         m_goodsState = PlayerData.GetSkipLevelType(m_skipType);
+        m_btn.onClick.RemoveAllListeners();
         switch (m_goodsState)
         {
             case ESkipGoodsState.e_own:

@@ -45,6 +45,7 @@ public class ShopUIPanel : MonoBehaviour
 	// Use this for initialization
 	public void initShopFunc () {
         m_coinShowText.text = PlayerData.getPlayerCoin().ToString();
+        m_watchADBtn.onClick.RemoveAllListeners();
         m_watchADBtn.onClick.AddListener(() =>
         {
             watchAdFunc();
