@@ -456,7 +456,7 @@ public class MatchMng : MonoBehaviour
                     continue;
                 }
                 
-                if (roundCb.getBlockColor() != matchColor)
+                if (roundCb.getBlockColor() != matchColor && findCbList.Contains(roundCb) == false)
                 {
                     findCbList.Add(roundCb);
                 }

@@ -202,6 +202,7 @@ public class ColorBlock : Block
         m_blockColor = color;
         ColorBlock bt = BlockMng.Instance.getColorBlockTempByColor(color);
         m_renderer.sprite = bt.m_renderer.sprite;
+        m_orgSprite = m_renderer.sprite;
     }
 
     public void setBlockColorRandom(List<GameDeclare.EDiscAndBlockColor> colorRange)
