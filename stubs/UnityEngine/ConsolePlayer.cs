@@ -128,7 +128,11 @@ namespace UnityEngine
                     PlayerPrefs.Save();
                     return;
                 case "show":
-                    output.Write(show(rest.Length == 0 ? null : find(rest, output)));
+                    go = rest.Length == 0 ? null : find(rest, output);
+                    if (rest.Length == 0 || go != null)
+                    {
+                        output.Write(show(go));
+                    }
                     return;
                 case "key":
                     if (!Enum.TryParse(rest, true, out KeyCode key))

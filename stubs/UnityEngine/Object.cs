@@ -222,17 +222,6 @@ namespace UnityEngine
                 routine.m_done = true;
             }
         }
-
-        public void StopAllCoroutines()
-        {
-            foreach (Coroutine co in Engine.s_coroutines)
-            {
-                if (co.m_owner == (object)this)
-                {
-                    co.m_done = true;
-                }
-            }
-        }
     }
 
     public sealed class GameObject : Object

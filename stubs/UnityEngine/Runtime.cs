@@ -16,11 +16,6 @@ namespace UnityEngine
         {
             get { return Engine.FrameTime; }
         }
-
-        public static float time
-        {
-            get { return (float)Engine.s_time; }
-        }
     }
 
     public static class Random
