@@ -238,7 +238,6 @@ namespace UnityEngine
 {
     public class AsyncOperation
     {
-        public bool isDone;
     }
 }
 
