@@ -394,7 +394,7 @@ public class BattleLogic : MonoBehaviour
     private void checkItem(EItemType type, bool state)
     {
         int val = PlayerData.GetItemCount(type);
-        if (val <= 0) return;
+        if (val <= 0 || state == false) return;
         val--;
         if (val == 0) PlayerData.SetSelectionItem(type, 0);
         PlayerData.SetItemCount(type, val);

@@ -43,6 +43,12 @@ public class BattleRuleTests
         Assert.Equal(105, PlayerData.getPlayerCoin());
         Assert.Equal(5, BattleLogic.Instance.getfinalCoinCount());
         Assert.Contains("text \"105\"", Play.show("CoinText"));
+        // two lethal hits in one frame, before the deferred destroy: eaten and paid once
+        discs[1].changeHp(20f);
+        discs[1].changeHp(20f);
+        ConsolePlayer.Step(0.1f);
+        Assert.Equal(110, PlayerData.getPlayerCoin());
+        Assert.Equal(10, BattleLogic.Instance.getfinalCoinCount());
     }
 
     // level 30 (index 29): one blue boss disc of 2300 HP

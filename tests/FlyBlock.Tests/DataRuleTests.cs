@@ -85,6 +85,17 @@ public class DataRuleTests
         Assert.Equal(!locked && !bought, notEnoughCoins());
     }
 
+    [Theory]
+    [InlineData(0, 1)]
+    [InlineData(1, 0)]
+    public void chooseTogglesTheSavedItemChoice(int chosen, int chosenAfter)
+    {
+        Play.start(("UnlockLevel", 3), ("e_qingjiu", 2), ("e_qingjiuState", chosen));
+        Play.run("click ShopBtn\nclick ShopItemQingjiuChooseBtn");
+        Assert.Equal(chosenAfter, PlayerData.GetItemState(EItemType.e_qingjiu));
+        Assert.Equal(chosenAfter == 1, Play.shown("ShopItemQingjiuUsed"));
+    }
+
     [Fact]
     public void skipLevelIsLockedBelowLevel10ThenBoughtSelectedAndCancelled()
     {
@@ -153,6 +164,19 @@ public class DataRuleTests
         Assert.Equal(levelAfter < 9, Play.shown("Upgrade" + kind + "Btn"));
         if (kind == "Block" && levelAfter > level)
             Assert.Equal(GameCfgInst.Instance.m_blockLevelDmgCfg.m_dmgLevelList[levelAfter], PlayerData.GetBlockCurrentDmg(EDiscAndBlockColor.e_red));
+    }
+
+    [Fact]
+    public void skillUpgradeCostsTheNextLevelsPrice()
+    {
+        Play.start(("e_redFlameSkill", 0), ("PlayerCoin", 1000));
+        GameCfgInst.Instance.m_shopGoodsCfg.m_skillUpgradeCostList = Enumerable.Range(1, 10).Select(i => i * 10).ToList();
+        Play.run("click ShopBtn\nclick ShopSkillRedBtn");
+        Assert.Contains("text \"20\"", Play.show("ShopSkillRedCost"));
+        Assert.Contains("text \"20\"", Play.show("UpgradeSkillCost"));
+        Play.run("click UpgradeSkillBtn");
+        Assert.Equal(980, PlayerData.getPlayerCoin());
+        Assert.Contains("text \"30\"", Play.show("UpgradeSkillCost"));
     }
 
     // ---- helpers other scripts rest on ----

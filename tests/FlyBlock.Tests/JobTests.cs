@@ -348,6 +348,16 @@ public class JobTests
         Assert.Equal(exceptions, ConsolePlayer.exceptionCount);
     }
 
+    [Fact]
+    public void anItemOwnedButNotChosenIsNotSpent()
+    {
+        Play.start(with(("e_huashan", 2), ("e_huashanState", 0), ("UnlockLevel", 18)));
+        Play.run("click PlayBtn\nwait 2");
+        Assert.True(win());
+        Play.run("click NextLevelBtn");
+        Assert.Equal(2, PlayerData.GetItemCount(EItemType.e_huashan));
+    }
+
     // 11
     [Fact]
     public void pausePanelPausesContinuesAndSetsSound()

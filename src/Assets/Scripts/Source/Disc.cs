@@ -131,6 +131,10 @@ public class Disc : MonoBehaviour
     }
     public void changeHp(float dmg)
     {
+        if (att_hp<1.0f)
+        {
+            return;
+        }
         att_hp -= dmg;
         m_textMesh.text = ((int)att_hp).ToString();
         if (att_hp<1.0f)

@@ -33,7 +33,6 @@ public class ShopItemGoods : MonoBehaviour {
         }
 
         m_usedShowObj.SetActive(isUsed);
-        setSelectState(isUsed);
 
 
         m_chooseBtn.onClick.RemoveAllListeners();
@@ -61,6 +60,7 @@ public class ShopItemGoods : MonoBehaviour {
 
             m_lockObj.SetActive(true);
         }
+        setSelectState(isUsed);
         m_coinCost = GameCfgInst.Instance.m_shopGoodsCfg.m_itemCostList[(int)m_itemType];
         m_coinCostText.text = m_coinCost.ToString();
 

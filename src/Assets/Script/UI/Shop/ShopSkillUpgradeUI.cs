@@ -88,7 +88,7 @@ public class ShopSkillUpgradeUI : MonoBehaviour
             SkillProperty nextProp = GameCfgInst.Instance.m_skillCfgList.getProperty(m_skillType, currentLevel+1);
             setBottomTextValue(m_skillType, nextProp.m_rate, nextProp.m_resultNum, nextProp.m_durationTime);
 
-            m_costValue = GameCfgInst.Instance.m_shopGoodsCfg.m_skillUpgradeCostList[m_currentLevel];
+            m_costValue = GameCfgInst.Instance.m_shopGoodsCfg.m_skillUpgradeCostList[currentLevel];
             m_upgradeText.text = m_costValue.ToString();
             m_upGradeBtn.gameObject.SetActive(true);
             if (PlayerData.getPlayerCoin() < m_costValue)

@@ -30,7 +30,7 @@ public class ShopSkillGoods : MonoBehaviour {
             UnityEngine.Debug.LogError("m_skillLevel is invalide, m_skillLevel = " + m_skillLevel.ToString() + " | m_skillUpgradeCostList.count = " + GameCfgInst.Instance.m_shopGoodsCfg.m_skillUpgradeCostList.Count.ToString());
             return;
         }
-        if (m_skillLevel == -1) {
+        if (m_skillLevel < GameCfgInst.Instance.m_shopGoodsCfg.m_skillUpgradeCostList.Count - 1) {
             m_costValue = GameCfgInst.Instance.m_shopGoodsCfg.m_skillUpgradeCostList[m_skillLevel + 1];
         }
         else {
