@@ -9,12 +9,12 @@ public class UIMng : MonoBehaviour
     public BattleUIPanel m_battleUIPanel;   //stays active while a battle runs
     public MainUI m_mainUI;
     public GamePausePanel m_gamePausePanel;
-    public LevelFinishPenel m_levelFinishPanel;
+    public LevelFinishPanel m_levelFinishPanel;
     public GameFinishPanel m_gameFinishPanel;
     public SettingUI m_settingUI;
     public OurGameUI m_ourGameUI;
     public ShopUIPanel m_shopUIPanel;
-    public ShopBlockUpgardeUI m_shopBlockUpgradeUI;
+    public ShopBlockUpgradeUI m_shopBlockUpgradeUI;
     public ShopSkillUpgradeUI m_shopSkillUpgradeUI;
 
     public void openMainUI()

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class LevelFinishPenel : MonoBehaviour {
+public class LevelFinishPanel : MonoBehaviour {
 
     public void startNextLevel() {
         BattleLogic.Instance.nextLevel();

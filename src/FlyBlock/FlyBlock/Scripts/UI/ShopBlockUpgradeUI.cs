@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using System;
-public class ShopBlockUpgardeUI : MonoBehaviour {
+public class ShopBlockUpgradeUI : MonoBehaviour {
     public MultiLanText m_topInforn;
     public MultiLanText m_bottomInforn;
     public Button m_upGradeBtn;
