@@ -101,7 +101,7 @@ public class BattleLogic : MonoBehaviour
         }
     }
 
-    private void startOPenSkin() 
+    private void startOpenSkin() 
     { 
         m_currentCharacter.SetActive(true);
         m_currentCharacterHead.SetActive(true);
@@ -113,7 +113,7 @@ public class BattleLogic : MonoBehaviour
     //对应开始吃的过程
     public void startBattle()
     {
-        startOPenSkin();
+        startOpenSkin();
         m_currentLevel = PlayerData.GetCurrentLevel();
         StartCoroutine(delayLevelTip());
         m_waveText.text = (m_currentLevel + 1).ToString();
@@ -173,7 +173,7 @@ public class BattleLogic : MonoBehaviour
     //对应观看广告后继续关卡的过程
     public void replayCurrentLevel() 
     {
-        startOPenSkin();
+        startOpenSkin();
         m_waveText.text = (m_currentLevel + 1).ToString();
         m_coinText.text = PlayerData.getPlayerCoin().ToString();
         m_currentDiscCoinValue = GameCfgInst.Instance.m_levelCfgList[m_currentLevel].m_discCoinValue;
@@ -244,7 +244,7 @@ public class BattleLogic : MonoBehaviour
 
     public void nextLevel() 
     {
-        startOPenSkin();
+        startOpenSkin();
         m_currentLevel++;
         m_waveText.text =(m_currentLevel + 1).ToString();      
         m_currentDiscCoinValue = GameCfgInst.Instance.m_levelCfgList[m_currentLevel].m_discCoinValue;

@@ -51,7 +51,7 @@ public class GameGrid : MonoBehaviour
         else
             Debug.LogError("roundDir is eixst in m_roundDict");
     }
-    public List<GameGrid> getRoundGirdList()
+    public List<GameGrid> getRoundGridList()
     {
         return new List<GameGrid>(m_roundDict.Values);
     }

@@ -14,7 +14,7 @@ namespace PelmeRix
         private float m_fps = 0.0f;
 
         public bool m_isOnGui = true;
-        private GUIStyle m_fGUIStyle = new GUIStyle();
+        private GUIStyle m_guiStyle = new GUIStyle();
         public int m_width = 180;
         protected string m_fpsStr = string.Empty;
 
@@ -23,7 +23,7 @@ namespace PelmeRix
             m_fixedTimeProcessFunc += func;
         }
 
-        public void removeFixedTimeProceessFunc(FixedTimeProcessFucn func)
+        public void removeFixedTimeProcessFunc(FixedTimeProcessFucn func)
         {
             m_fixedTimeProcessFunc -= func;
         }
@@ -41,8 +41,8 @@ namespace PelmeRix
         // Use this for initialization
         void Awake()
         {
-            m_fGUIStyle.normal.textColor = Color.green;
-            m_fGUIStyle.fontSize = 24;
+            m_guiStyle.normal.textColor = Color.green;
+            m_guiStyle.fontSize = 24;
         }
 
         void Start()
@@ -87,7 +87,7 @@ namespace PelmeRix
         {
             if (m_isOnGui == true)
             {
-                GUI.Label(new Rect(Screen.width - m_width, 0, m_width, 40), "FPS:" + m_fpsStr, m_fGUIStyle);
+                GUI.Label(new Rect(Screen.width - m_width, 0, m_width, 40), "FPS:" + m_fpsStr, m_guiStyle);
             }
         }
     }

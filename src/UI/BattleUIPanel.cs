@@ -6,7 +6,7 @@ using UnityEngine.UI;
 public class BattleUIPanel : MonoBehaviour
 {
     public ComboText m_comboText;
-    private Coroutine m_corotineForHideComboeText;
+    private Coroutine m_coroutineForHideComboText;
 
     public Text m_flushText;
     private Coroutine m_coroutineForShowFlushText;
@@ -15,25 +15,25 @@ public class BattleUIPanel : MonoBehaviour
     {
         m_comboText.m_numberText.text = content;
         m_comboText.m_animator_moveUp.Play("Idle", 0, 0f);
-        if (m_corotineForHideComboeText == null)
+        if (m_coroutineForHideComboText == null)
         {
             m_comboText.m_animator_moveUp.SetBool("MoveUp",true);
         }
         m_comboText.m_animator_roll.SetBool("Roll", true);
-        if (m_corotineForHideComboeText != null)
+        if (m_coroutineForHideComboText != null)
         {
-            StopCoroutine(m_corotineForHideComboeText);
+            StopCoroutine(m_coroutineForHideComboText);
         }
         m_comboText.gameObject.SetActive(true);
-        m_corotineForHideComboeText= StartCoroutine(delayHideComboText(showTime));
+        m_coroutineForHideComboText= StartCoroutine(delayHideComboText(showTime));
     }
 
     public void hideComboText()
     {
-        if (m_corotineForHideComboeText != null)
+        if (m_coroutineForHideComboText != null)
         {
-            StopCoroutine(m_corotineForHideComboeText);
-            m_corotineForHideComboeText = null;
+            StopCoroutine(m_coroutineForHideComboText);
+            m_coroutineForHideComboText = null;
         }
         m_comboText.m_animator_moveUp.SetBool("MoveUp", false);
         m_comboText.m_animator_roll.SetBool("Roll", false);

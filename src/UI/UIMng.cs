@@ -73,7 +73,7 @@ public class UIMng : MonoBehaviour
         m_shopBlockUpgradeUI.initFunc(color, level, levelChangeFunc);
     }
 
-    public void openSkillUgradeUI(ESkillColorType skill, int level, Action<int> levelChangeFunc)
+    public void openSkillUpgradeUI(ESkillColorType skill, int level, Action<int> levelChangeFunc)
     {
         m_shopSkillUpgradeUI.gameObject.SetActive(true);
         m_shopSkillUpgradeUI.initFunc(skill, level, levelChangeFunc);

@@ -51,7 +51,7 @@ public class JobTests
         EDiscAndBlockColor c = ((ColorBlock)start.getOnSurfaceBlock()).getBlockColor();
         for (int i = 0; i < found.Count; i++)
         {
-            foreach (GameGrid n in found[i].getRoundGirdList())
+            foreach (GameGrid n in found[i].getRoundGridList())
             {
                 if (!found.Contains(n) && n.getOnSurfaceBlock() is ColorBlock cb && cb && cb.getBlockColor() == c)
                 {

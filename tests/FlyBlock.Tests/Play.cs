@@ -66,7 +66,7 @@ public static class Play
             {
                 continue;
             }
-            foreach (GameGrid n in g.getRoundGirdList())
+            foreach (GameGrid n in g.getRoundGridList())
             {
                 ColorBlock other = n.getOnSurfaceBlock() as ColorBlock;
                 if (other != null && other.getBlockState() == GameDeclare.EBlockState.e_static && other.getBlockColor() == cb.getBlockColor())

@@ -114,17 +114,17 @@ public class LogScrollView : MonoBehaviour
                 break;
         }
 
-        float m_logTextContainerLineCount = 0;
+        float logTextHeight = 0;
         //检查所有文字占用行数
         for (int i = 0; i < m_logTextLineCountList.Count; ++i)
         {
             var tmp = m_logTextLineCountList[i];
             RectTransform lineRectTran = tmp.m_text.gameObject.GetComponent<RectTransform>();
-            m_logTextContainerLineCount += lineRectTran.sizeDelta.y;
+            logTextHeight += lineRectTran.sizeDelta.y;
         }
 
         //超出滑动窗口的份额需要销毁
-        while (m_logTextContainerLineCount > m_contentRectTran.rect.height)
+        while (logTextHeight > m_contentRectTran.rect.height)
         {
             if (m_logTextLineCountList.Count == 0)
             {
@@ -136,7 +136,7 @@ public class LogScrollView : MonoBehaviour
             TextAndLineCount lc = m_logTextLineCountList[0];
             float sizeY = lc.m_text.gameObject.GetComponent<RectTransform>().sizeDelta.y;
 
-            m_logTextContainerLineCount -= sizeY;
+            logTextHeight -= sizeY;
 
             Destroy(lc.m_text.gameObject);
 
@@ -150,11 +150,11 @@ public class LogScrollView : MonoBehaviour
         }
 
         //显示文字行超出滑动窗口要计算设置滑动条, 如果正在触摸不滑动
-        if (m_logTextContainerLineCount > m_viewportRectTran.rect.height && !Input.GetMouseButton(0))
+        if (logTextHeight > m_viewportRectTran.rect.height && !Input.GetMouseButton(0))
         {
             float viewH = m_viewportRectTran.rect.height;
             float contentH = m_contentRectTran.rect.height;
-            float contentShowH = m_logTextContainerLineCount;
+            float contentShowH = logTextHeight;
             //行高大于滑动条窗口才要计算滑动条
             if (contentH > viewH)
             {

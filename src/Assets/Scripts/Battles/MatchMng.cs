@@ -20,11 +20,11 @@ public class MatchMng : MonoBehaviour
     bool m_isMatchFailedDelayTime;
 
     bool m_isFeverState;
-    Coroutine m_corotineForStopFever;
+    Coroutine m_coroutineForStopFever;
 
     ParticleSystem m_feverEffectInst;
 
-    uint m_ferverComboCounter;
+    uint m_feverComboCounter;
 
     public void startRun()
     {
@@ -73,7 +73,7 @@ public class MatchMng : MonoBehaviour
 
             if (m_isFeverState == false)
             {
-                m_ferverComboCounter++;
+                m_feverComboCounter++;
             }
         }
 
@@ -98,7 +98,7 @@ public class MatchMng : MonoBehaviour
     void resetComboCounter()
     {
         m_comboCounter = 0;
-        m_ferverComboCounter = 0;
+        m_feverComboCounter = 0;
     }
 
     void comboCdUpdate()
@@ -121,7 +121,7 @@ public class MatchMng : MonoBehaviour
         clearCtrlTips();
     }
 
-    void updateCtrlTipe()
+    void updateCtrlTips()
     {
         if (m_ctrlMatchTipsCDTime > 0f)
         {
@@ -296,7 +296,7 @@ public class MatchMng : MonoBehaviour
             }
 
             // fever.
-            if (m_ferverComboCounter >= 15 && m_isFeverState == false)
+            if (m_feverComboCounter >= 15 && m_isFeverState == false)
             {
                 m_isFeverState = true;
 
@@ -305,9 +305,9 @@ public class MatchMng : MonoBehaviour
                 m_feverEffectInst = GameObject.Instantiate(m_feverEffectTemp.gameObject).GetComponent<ParticleSystem>();
                 m_feverEffectInst.Play();
 
-                if (m_corotineForStopFever == null)
+                if (m_coroutineForStopFever == null)
                 {
-                    m_corotineForStopFever = StartCoroutine(delayStopFever(10f));
+                    m_coroutineForStopFever = StartCoroutine(delayStopFever(10f));
                 }
             }
             
@@ -349,10 +349,10 @@ public class MatchMng : MonoBehaviour
             m_feverEffectInst = null;
         }
 
-        m_corotineForStopFever = null;
+        m_coroutineForStopFever = null;
 
         m_isFeverState = false;
-        m_ferverComboCounter = 0;
+        m_feverComboCounter = 0;
     }
 
     IEnumerator delayRevertMatchAble(float sec)
@@ -395,7 +395,7 @@ public class MatchMng : MonoBehaviour
             return;
         }
 
-        List<GameGrid> roundGridList = cb.getTargetGrid().getRoundGirdList();
+        List<GameGrid> roundGridList = cb.getTargetGrid().getRoundGridList();
 
         foreach (var grid in roundGridList)
         {
@@ -442,7 +442,7 @@ public class MatchMng : MonoBehaviour
         // fever find fusion.
         foreach(var cb in matchColorBlockList)
         {
-            var roundGridList = cb.getTargetGrid().getRoundGirdList();
+            var roundGridList = cb.getTargetGrid().getRoundGridList();
             foreach(var grid in roundGridList)
             {
                 if (grid == null)
@@ -471,13 +471,13 @@ public class MatchMng : MonoBehaviour
         var bottomGridList = GameMap.Instance.findBottomGridList();
         foreach (var grid in bottomGridList)
         {
-            oneColumeMoveProcess(grid);
+            oneColumnMoveProcess(grid);
         }
 
-        flushCanNotMatchColorBlosks();
+        flushCanNotMatchColorBlocks();
     }
 
-    void oneColumeMoveProcess(GameGrid checkGrid)
+    void oneColumnMoveProcess(GameGrid checkGrid)
     {
         GameGrid tempGrid = checkGrid;
 
@@ -504,10 +504,10 @@ public class MatchMng : MonoBehaviour
 
                 if (tempDownBlocksGridList.Count > 0)
                 {
-                    var until0GetDownGrid = tempDownBlocksGridList[tempDownBlocksGridList.Count - 1];
+                    var lowestEmptyGrid = tempDownBlocksGridList[tempDownBlocksGridList.Count - 1];
                     block.setBlockState(GameDeclare.EBlockState.e_move);
-                    block.setTargetGrid(until0GetDownGrid);
-                    until0GetDownGrid.setOnSurfaceBlock(block);
+                    block.setTargetGrid(lowestEmptyGrid);
+                    lowestEmptyGrid.setOnSurfaceBlock(block);
                 }
             }
             
@@ -546,7 +546,7 @@ public class MatchMng : MonoBehaviour
     }
 
     // 플러쉬.
-    void flushCanNotMatchColorBlosks()
+    void flushCanNotMatchColorBlocks()
     {
         var standingCbList = BlockMng.Instance.getCurrentStaticColorBlocks();
 
@@ -557,7 +557,7 @@ public class MatchMng : MonoBehaviour
 
             foreach (var cb in standingCbList)
             {
-                var roundGridList = cb.getTargetGrid().getRoundGirdList();
+                var roundGridList = cb.getTargetGrid().getRoundGridList();
                 bool isFindSameColor = false;
                 foreach (var grid in roundGridList)
                 {
@@ -626,7 +626,7 @@ public class MatchMng : MonoBehaviour
         if (m_isPause == false)
         {
             comboCdUpdate();
-            updateCtrlTipe();
+            updateCtrlTips();
         }
     }
 

@@ -18,8 +18,7 @@ public class GameCfgInst : MonoBehaviour
 	//获取当前关卡配置
 	public GameCfg.LevelCfg getCurrentLevelCfg()
 	{
-		int modIndex = BattleLogic.Instance.getCurrentLevel();
-		return m_levelCfgList[modIndex];
+		return m_levelCfgList[BattleLogic.Instance.getCurrentLevel()];
 	}
 
 	//地图配置

@@ -49,10 +49,10 @@ public static class GameTools  {
             for (int i = 0; i < wI_cnt; ++i)
             {
                 int findIdx = UnityEngine.Random.Range(0, tempList.Count);
-                int whiteReceipt = tempList[findIdx];
+                int slot = tempList[findIdx];
 
                 tempList.RemoveAt(findIdx);
-                resultList[whiteReceipt] = wI;
+                resultList[slot] = wI;
             }
         }
 

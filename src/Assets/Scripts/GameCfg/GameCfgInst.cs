@@ -97,7 +97,7 @@ namespace GameCfg
             return m_skillPropertyDict[grade].m_rate;
         }
 
-        public SkillProperty getGradePropert(int grade)
+        public SkillProperty getGradeProperty(int grade)
         {
             if (!m_skillPropertyDict.ContainsKey(grade))
             {
@@ -127,7 +127,7 @@ namespace GameCfg
                 return null;
             }
 
-            return m_skillDic[skillType].getGradePropert(grade);
+            return m_skillDic[skillType].getGradeProperty(grade);
         }
         public int getMaxLevelByType(GameDeclare.ESkillColorType skillType)
         {

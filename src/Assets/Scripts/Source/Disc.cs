@@ -101,13 +101,13 @@ public class Disc : MonoBehaviour
     }
     public void onDmg(GameObject attacker)
     {
-        Bullet bullteObj = attacker.GetComponent<Bullet>();
-        if (bullteObj==null)
+        Bullet bulletObj = attacker.GetComponent<Bullet>();
+        if (bulletObj==null)
         {
             Debug.LogError("bullte == null");
             return;
         }
-        changeHp(bullteObj.getDmgValue());
+        changeHp(bulletObj.getDmgValue());
     }
 
     public void onDead(GameObject attacker=null)

@@ -10,16 +10,16 @@ public class TiangouPath : MonoBehaviour
 
     private void moveFunc ()
     {
-        if ( m_totleTime <= 0 )
+        if ( m_totalTime <= 0 )
         {
-            Debug.LogError( "m_totleTime <= 0.0f" );
+            Debug.LogError( "m_totalTime <= 0.0f" );
             return;
         }
 
         m_accumTime += Time.unscaledDeltaTime;
 
-        float tempTime = m_accumTime / m_totleTime;
-        if ( m_accumTime >= m_totleTime )
+        float tempTime = m_accumTime / m_totalTime;
+        if ( m_accumTime >= m_totalTime )
         {
             tempTime = 1f;
         }
@@ -41,5 +41,5 @@ public class TiangouPath : MonoBehaviour
     private Vector3 m_currentStartPos = Vector3.zero;
 
     private float m_accumTime;
-    private float m_totleTime = 0.5f;
+    private float m_totalTime = 0.5f;
 }

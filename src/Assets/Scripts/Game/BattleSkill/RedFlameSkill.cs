@@ -10,7 +10,7 @@ public class RedFlameSkill : SkillCompent
         if (discList.Count == 0) return;
 
         //生成火焰范围
-        SkillMng.Instance.genRedEffeck(skill.m_range, targetDisc.transform.position);
+        SkillMng.Instance.genRedEffect(skill.m_range, targetDisc.transform.position);
         //对范围内目标扣血
         foreach (Disc disc in discList)
         {

@@ -31,7 +31,7 @@ public class SkillCompent : MonoBehaviour
         return m_hasTriggerSkill;
     }
 
-    public void setHasTrggerSkill() 
+    public void setHasTriggerSkill() 
     {
         m_hasTriggerSkill = true;
     }

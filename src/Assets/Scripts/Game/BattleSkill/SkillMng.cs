@@ -11,7 +11,7 @@ public class SkillMng : MonoBehaviour
     public ParticleSystem m_yellowSingleTargetEffect;      //黄色技能单体的闪电攻击
 
 
-    public void genRedEffeck(float range, Vector3 pos)
+    public void genRedEffect(float range, Vector3 pos)
     {
         GameObject go = Instantiate(m_redSkillEffect);
         go.transform.SetParent(transform);

@@ -11,13 +11,13 @@ public class YellowLightingSkill : SkillCompent
         //找到目标，看看有多少个单位是下一个目标
         List<Disc> discList = BattleMng.Instance.getNextDiscs(targetDisc, (int)skill.m_resultNum);
         if (discList == null || discList.Count == 0) return;
-        StartCoroutine(creatOneyellowSkill(discList, (int)skill.m_dmg));
+        StartCoroutine(creatOneYellowSkill(discList, (int)skill.m_dmg));
     }
 
     /// <summary>
     /// 生成闪电，目标受到一个闪电的伤害，然后创建另一个
     /// </summary>
-    private IEnumerator creatOneyellowSkill(List<Disc> targets, int dmg)
+    private IEnumerator creatOneYellowSkill(List<Disc> targets, int dmg)
     {
         for (int i = 0; i < targets.Count; i++)
         {

@@ -48,7 +48,7 @@ public class ShopSkillGoods : MonoBehaviour {
     }
 
     public void openSkillUpUI() {
-        UIMng.Instance.openSkillUgradeUI(m_skillType, m_skillLevel,onSkillLevelChange);
+        UIMng.Instance.openSkillUpgradeUI(m_skillType, m_skillLevel,onSkillLevelChange);
     }
     private void onSkillLevelChange(int currentLevel) {
         m_skillLevel = currentLevel;
