@@ -36,10 +36,8 @@ public class DiscPath : MonoBehaviour
     public Vector3 lerpPosByTime_static(float time)
     {
         time = Mathf.Clamp(time, 0.0f, 1.0f);
-        Vector3 res = Vector3.zero;
         float len = getLength_static();
-        res = lerpPosByLen_static(time * len);
-        return res;
+        return lerpPosByLen_static(time * len);
     }
     public Vector3 lerpPosByLen_static(float len)
     {

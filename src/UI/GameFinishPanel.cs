@@ -53,8 +53,6 @@ public class GameFinishPanel : MonoBehaviour
         MyAds.Instance.m_dlgViewAdFinish = watchAdsComplete; 
         //观看失败回调
         MyAds.Instance.m_dlgViewAdSkiped = watchAdsUndone;
-        //观看失败回调
-        MyAds.Instance.m_dlgViewAdSkiped = watchAdsUndone;
         MyAds.Instance.showAD();
 
     }

@@ -191,7 +191,7 @@ public static class PlayerData
         int val = PlayerPrefs.GetInt(m_currentCharacterPath, -1);
         if (val < 0)
         {
-            val = 1;
+            val = (int)GameDeclare.ECharacterType.e_man;
             PlayerPrefs.SetInt(m_currentCharacterPath, val);
         }
 
@@ -213,8 +213,8 @@ public static class PlayerData
         int val = PlayerPrefs.GetInt(type + "State", -1);
         if (val < 0)
         {
-            if (type == GameDeclare.ECharacterType.e_man) { val = 1; }
-            else { val = 3; }
+            if (type == GameDeclare.ECharacterType.e_man) { val = (int)GameDeclare.ESkipGoodsState.e_used; }
+            else { val = (int)GameDeclare.ESkipGoodsState.e_notOwn; }
             PlayerPrefs.SetInt(type + "State", val);
         }
 
@@ -235,11 +235,11 @@ public static class PlayerData
         int val = PlayerPrefs.GetInt(m_currentSkinPath, -1);
         if (val < 0)
         {
-            val = 1;
+            val = (int)GameDeclare.ESkinType.e_jingdu;
             PlayerPrefs.SetInt(m_currentSkinPath, val);
         }
 
-        if (val == 0)
+        if (val == (int)GameDeclare.ESkinType.e_average)
         {
             Debug.LogError("val == 0");
             return GameDeclare.ESkinType.e_jingdu;
@@ -263,7 +263,7 @@ public static class PlayerData
         int val = PlayerPrefs.GetInt(type + "State", -1);
         if (val < 0)
         {
-            val = 3;
+            val = (int)GameDeclare.ESkipGoodsState.e_notOwn;
             PlayerPrefs.SetInt(type + "State", val);
         }
 
@@ -284,7 +284,7 @@ public static class PlayerData
         int val = PlayerPrefs.GetInt(type.ToString(), -1);
         if (val < 0)
         {
-            val = 3;
+            val = (int)GameDeclare.ESkipGoodsState.e_notOwn;
             PlayerPrefs.SetInt(type.ToString(), val);
         }
 

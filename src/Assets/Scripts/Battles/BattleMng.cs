@@ -157,7 +157,7 @@ public class BattleMng : MonoBehaviour
             return null;
         }
 
-        ESkillColorType skillType = (ESkillColorType)(int)color;
+        ESkillColorType skillType = (ESkillColorType)color;
         int level = PlayerData.GetColorSkillLevel(skillType);
         if (level < 0)
         {

@@ -214,8 +214,7 @@ public class BlockMng : MonoBehaviour
             Block curBlock = gg.getOnSurfaceBlock();
             if (curBlock != null)
             {
-                ColorBlock cb = null;
-                cb = curBlock as ColorBlock;
+                ColorBlock cb = curBlock as ColorBlock;
                 if (cb!=null)
                 {
                     GameDeclare.EDiscAndBlockColor curType = cb.getBlockColor();
@@ -269,8 +268,7 @@ public class BlockMng : MonoBehaviour
             Block curBlock = gg.getOnSurfaceBlock();
             if (curBlock != null)
             {
-                ColorBlock cb = null;
-                cb = curBlock as ColorBlock;
+                ColorBlock cb = curBlock as ColorBlock;
                 if (cb != null)
                 {
                     if (cb.getBlockState() == GameDeclare.EBlockState.e_static)

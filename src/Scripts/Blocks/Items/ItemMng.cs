@@ -122,9 +122,8 @@ public class ItemMng : MonoBehaviour
     public IEnumerator shuangseyuItem ( float delayTime )
     {
         yield return new WaitForSeconds( delayTime );
-        List<EDiscAndBlockColor> totalColors = new List<EDiscAndBlockColor>();
         //先获取此时关卡出现的颜色状况
-        totalColors = GameCfgInst.Instance.m_levelCfgList[ PlayerData.GetCurrentLevel() ].getCurrentBlockColor();
+        List<EDiscAndBlockColor> totalColors = GameCfgInst.Instance.m_levelCfgList[ PlayerData.GetCurrentLevel() ].getCurrentBlockColor();
 
         List<EDiscAndBlockColor> randomColors = new List<EDiscAndBlockColor>();
         while ( randomColors.Count < 2 )
@@ -143,8 +142,7 @@ public class ItemMng : MonoBehaviour
         List<GameGrid> totalGrids = GameMap.Instance.getAllGrids();
         foreach ( GameGrid curGrid in totalGrids )
         {
-            ColorBlock cb = null;
-            cb = curGrid.getOnSurfaceBlock() as ColorBlock;
+            ColorBlock cb = curGrid.getOnSurfaceBlock() as ColorBlock;
             if ( cb != null )
             {
                 cb.setBlockColorRandom( randomColors );
@@ -300,7 +298,7 @@ public class ItemMng : MonoBehaviour
         Block tempColorBlock = allColorBlocks[ Random.Range( 0, allColorBlocks.Count ) ];
         GameGrid targetGrid = tempColorBlock.getTargetGrid();
 
-        GameObject go = GameObject.Instantiate( itemPrefab ) as GameObject;
+        GameObject go = GameObject.Instantiate( itemPrefab );
         go.transform.SetParent( transform );
         go.transform.position = tempColorBlock.transform.position;
         go.SetActive( true );

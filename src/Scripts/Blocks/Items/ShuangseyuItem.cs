@@ -16,9 +16,8 @@ public class ShuangseyuItem : ItemBlock
         creatShuangseyuEffect();
 
         //对角锁的特殊之处就是将混合颜色的颜色方块变成所选的颜色方块，加难度
-        List<GameDeclare.EDiscAndBlockColor> colors = new List<GameDeclare.EDiscAndBlockColor>();
         //先获取此时关卡出现的颜色状况
-        colors = GameCfgInst.Instance.m_levelCfgList[ PlayerData.GetCurrentLevel() ].getCurrentBlockColor();
+        List<GameDeclare.EDiscAndBlockColor> colors = GameCfgInst.Instance.m_levelCfgList[ PlayerData.GetCurrentLevel() ].getCurrentBlockColor();
 
         List<GameDeclare.EDiscAndBlockColor> randomColors = new List<GameDeclare.EDiscAndBlockColor>();
         while ( randomColors.Count < 2 )
@@ -37,8 +36,7 @@ public class ShuangseyuItem : ItemBlock
         List<GameGrid> totalGrids = GameMap.Instance.getAllGrids();
         foreach ( GameGrid curGrid in totalGrids )
         {
-            ColorBlock cb = null;
-            cb = curGrid.getOnSurfaceBlock() as ColorBlock;
+            ColorBlock cb = curGrid.getOnSurfaceBlock() as ColorBlock;
             if ( cb != null )
             {
                 cb.setBlockColorRandom( randomColors );

@@ -17,8 +17,7 @@ public class TiangouItem : ItemBlock
         List<GameGrid> allGrids = GameMap.Instance.getAllGrids();
         foreach ( GameGrid curGrid in allGrids )
         {
-            ColorBlock cb = null;
-            cb = curGrid.getOnSurfaceBlock() as ColorBlock;
+            ColorBlock cb = curGrid.getOnSurfaceBlock() as ColorBlock;
             if ( cb != null )
             {
                 cb.onMatch();

@@ -57,7 +57,7 @@ public class GreenToxicosisSkill : SkillCompent
     private void greenFunc()
     {
         if (m_targetDisc == null) return;
-        m_targetDisc.changeHp((int)m_greenDmg);
+        m_targetDisc.changeHp(m_greenDmg);
     }
 
     protected override void updateTime()
