@@ -8,8 +8,8 @@ using GameDeclare;
 using UnityEngine;
 using Xunit;
 
-// One test per job of JOBS.md, each played through the scene GameScene builds.
-public class JobTests
+// One test for each thing the game offers a player, each played through the scene GameScene builds.
+public class GameplayTests
 {
     // every block colour at level 9 (90 damage a block): levels are won in a few taps
     static readonly (string, int)[] strong = { ("e_redLevel", 9), ("e_blueLevel", 9), ("e_yellowLevel", 9), ("e_greenLevel", 9), ("e_puipleLevel", 9) };
@@ -88,7 +88,6 @@ public class JobTests
         return Play.shown("GameFinishPanel/GameOverUsual");
     }
 
-    // 1
     [Fact]
     public void startShowsMainMenuWithSavedProgressAndSettings()
     {
@@ -106,7 +105,6 @@ public class JobTests
         Assert.Equal(exceptions, ConsolePlayer.exceptionCount);
     }
 
-    // 2
     [Fact]
     public void playStartsTheSavedLevelByItsConfig()
     {
@@ -127,7 +125,6 @@ public class JobTests
         Assert.Equal(-3.5f, pos("Disc[0]").x, 1);
     }
 
-    // 3
     [Fact]
     public void tapMatchesAGroupAndALoneBlockIsPunished()
     {
@@ -154,7 +151,6 @@ public class JobTests
         Assert.Equal(exceptions, ConsolePlayer.exceptionCount);
     }
 
-    // 4
     [Fact]
     public void eatingEveryDiscFinishesTheLevelAndLevel50ClearsAll()
     {
@@ -177,7 +173,6 @@ public class JobTests
         Assert.Equal(exceptions, ConsolePlayer.exceptionCount);
     }
 
-    // 5
     [Fact]
     public void aDiscAtTheEndLosesTheLevel()
     {
@@ -207,7 +202,6 @@ public class JobTests
         Assert.Equal(exceptions, ConsolePlayer.exceptionCount);
     }
 
-    // 6
     [Fact]
     public void fifteenCombosStartFeverForTenSeconds()
     {
@@ -231,7 +225,6 @@ public class JobTests
         Assert.Equal(exceptions, ConsolePlayer.exceptionCount);
     }
 
-    // 7
     [Fact]
     public void aBoardWithNoMatchIsFlushed()
     {
@@ -253,7 +246,6 @@ public class JobTests
         Assert.Equal(exceptions, ConsolePlayer.exceptionCount);
     }
 
-    // 8
     [Fact]
     public void idleTimeShowsATipOnAMatchableGroup()
     {
@@ -270,7 +262,6 @@ public class JobTests
         Assert.DoesNotContain(board(), b => b.isTipsNow());
     }
 
-    // 9
     [Fact]
     public void learnedSkillsFireByChanceWithTheirEffects()
     {
@@ -307,7 +298,6 @@ public class JobTests
         return false;
     }
 
-    // 10
     [Fact]
     public void chosenItemsAppearFireAndAreSpentPerLevel()
     {
@@ -358,7 +348,6 @@ public class JobTests
         Assert.Equal(2, PlayerData.GetItemCount(EItemType.e_huashan));
     }
 
-    // 11
     [Fact]
     public void pausePanelPausesContinuesAndSetsSound()
     {
@@ -386,7 +375,6 @@ public class JobTests
         Assert.Equal(exceptions, ConsolePlayer.exceptionCount);
     }
 
-    // 12
     [Fact]
     public void settingsSwitchLanguageMusicAndEffects()
     {
@@ -411,7 +399,6 @@ public class JobTests
         Assert.Equal(exceptions, ConsolePlayer.exceptionCount);
     }
 
-    // 13
     [Fact]
     public void ourGameOpensTheStoreAddress()
     {
@@ -423,7 +410,6 @@ public class JobTests
         Assert.False(Play.shown("OurGameUI"));
     }
 
-    // 14
     [Fact]
     public void shopSellsUpgradesItemsSkipsAndCharacters()
     {
@@ -456,7 +442,6 @@ public class JobTests
         Assert.Equal(exceptions, ConsolePlayer.exceptionCount);
     }
 
-    // 15
     [Fact]
     public void threeFingerSwipeTogglesTheLogConsole()
     {
@@ -478,7 +463,6 @@ public class JobTests
         Assert.Contains("open log view", File.ReadAllText(Path.Combine(Play.dataDir, "FlyBlock_log.txt")));
     }
 
-    // 16
     [Fact]
     public void fpsLabelIsDrawnTopRight()
     {
@@ -487,7 +471,6 @@ public class JobTests
         Assert.Contains("GUI label \"FPS:50\" at (540, 0)", Play.show(""));
     }
 
-    // 17
     [Fact]
     public void textSpacingWidensTheText()
     {
@@ -496,7 +479,6 @@ public class JobTests
         Assert.Contains("text \"FlyBlock\" width 74.2", Play.show("SpacedText"));
     }
 
-    // 18
     [Fact]
     public void pressShowsTheTipAboveAndReleaseHidesIt()
     {
@@ -508,7 +490,6 @@ public class JobTests
         Assert.False(Play.shown("TipImage"));
     }
 
-    // 19
     [Fact]
     public void scrollbarMovesTheMarkerAlongThePath()
     {
@@ -519,7 +500,6 @@ public class JobTests
         Assert.Equal(new Vector2(3f, 5.2f), pos("PathLerpMarker"));
     }
 
-    // 20
     [Fact]
     public void helpersMoveDiscsAlongThePathRefillTheBoardAndEndEffects()
     {
