@@ -349,7 +349,11 @@ public class MatchMng : MonoBehaviour
             m_feverEffectInst = null;
         }
 
-        m_coroutineForStopFever = null;
+        if (m_coroutineForStopFever != null)
+        {
+            StopCoroutine(m_coroutineForStopFever);
+            m_coroutineForStopFever = null;
+        }
 
         m_isFeverState = false;
         m_feverComboCounter = 0;

@@ -156,9 +156,9 @@ public class Disc : MonoBehaviour
     public void onBlueSkill(float percent)
     {
         att_isFreeze = true;
+        m_freezeSpeed = m_nomalSpeed * percent;
         if (m_speed!=0.0f)
         {
-            m_freezeSpeed = m_nomalSpeed * percent;
             m_speed = m_freezeSpeed;
             m_sufferSkill = GameDeclare.ESkillColorType.e_blueFreezeSkill;
         }
