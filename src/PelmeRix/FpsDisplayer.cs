@@ -70,7 +70,7 @@ namespace PelmeRix
                     {
                         m_fpsStr = m_fpsStr.Substring(0, dotindex + 2);
                     }
-                    else if (m_fpsStr.Length > (dotindex + 2))
+                    else if (dotindex >= 0 && m_fpsStr.Length > (dotindex + 2))
                     {
                         m_fpsStr = m_fpsStr.Substring(0, dotindex + 3);   // . 포함 3자리만 출력합시다.
                     }

@@ -14,6 +14,7 @@ public class BattleUIPanel : MonoBehaviour
     public void showComboText(string content, float showTime, Color color)
     {
         m_comboText.m_numberText.text = content;
+        m_comboText.m_numberText.color = color;
         m_comboText.m_animator_moveUp.Play("Idle", 0, 0f);
         if (m_coroutineForHideComboText == null)
         {

@@ -23,7 +23,14 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public Material material = new Material();
+        public Material sharedMaterial = new Material();
+
+        // nothing is drawn, so no per-renderer copy is made
+        public Material material
+        {
+            get { return sharedMaterial; }
+            set { sharedMaterial = value; }
+        }
     }
 
     public class SpriteRenderer : Renderer

@@ -18,6 +18,7 @@ public class LogScrollView : MonoBehaviour
     }
 
     private static StreamWriter sm_fileWriter = null;
+    private static readonly object sm_fileWriterLock = new object();
 
     public ScrollRect m_logScrollView;
     public RectTransform m_viewportRectTran;
@@ -54,14 +55,17 @@ public class LogScrollView : MonoBehaviour
 
         if (m_isWriteLogToFile)
         {
-            if (sm_fileWriter != null)
+            lock (sm_fileWriterLock)
             {
-                sm_fileWriter.WriteLine(showStr);
-                sm_fileWriter.Flush();
-            }
-            else
-            {
-                Debug.LogWarning("sm_fileWriter != null");
+                if (sm_fileWriter != null)
+                {
+                    sm_fileWriter.WriteLine(showStr);
+                    sm_fileWriter.Flush();
+                }
+                else
+                {
+                    Debug.LogWarning("sm_fileWriter != null");
+                }
             }
         }
     }
@@ -293,11 +297,14 @@ public class LogScrollView : MonoBehaviour
     private void OnDestroy()
     {
         Application.logMessageReceivedThreaded -= log;
-        if(sm_fileWriter != null)
+        lock (sm_fileWriterLock)
         {
-            sm_fileWriter.Close();
-            sm_fileWriter.Dispose();
-            sm_fileWriter = null;
+            if(sm_fileWriter != null)
+            {
+                sm_fileWriter.Close();
+                sm_fileWriter.Dispose();
+                sm_fileWriter = null;
+            }
         }
     }
 

@@ -278,14 +278,14 @@ public class ColorBlock : Block
         base.Start();
         setBlockColor(m_blockColor);
         m_orgSprite = m_renderer.sprite;
-        m_renderer.material = new Material(m_renderer.material);
+        m_renderer.material = new Material(m_renderer.sharedMaterial);
         
     }
 
     protected override void OnDestroy()
     {
         base.OnDestroy();
-
+        Destroy(m_renderer.material);
     }
 
 }

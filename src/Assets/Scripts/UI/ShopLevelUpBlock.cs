@@ -31,5 +31,7 @@ public class ShopLevelUpBlock : MonoBehaviour {
     private void onBlockLevelChange(int currentLevel) {
         m_blockLevel = currentLevel;
         m_currentLevelText.text = (m_blockLevel+1).ToString();
+        m_costValue = GameCfgInst.Instance.m_shopGoodsCfg.m_blockUpgradeCostList[m_blockLevel];
+        m_coinCost.text = m_costValue.ToString();
     }
 }
